@@ -29,7 +29,14 @@ public static class Program
                 continue;
             }
             Console.WriteLine("> " + line.Trim());
-            Command(line.Trim());
+            try
+            {
+                Command(line.Trim());
+            }
+            catch (FormatException)
+            {
+                Console.WriteLine("not a number in: " + line.Trim());
+            }
             Show(seen);
             seen = Engine.Scene.ToList();
         }

@@ -23,6 +23,20 @@ namespace UnityEngine
         {
             return gameObject.GetComponent<T>();
         }
+
+        /// <summary>
+        /// A copy of this component for another object, its fields as they are.
+        /// </summary>
+        internal void Twin(GameObject owner)
+        {
+            Component twin = (Component)MemberwiseClone();
+            twin.gameObject = owner;
+            if (twin is MonoBehaviour behaviour)
+            {
+                behaviour.started = false;
+            }
+            owner.components.Add(twin);
+        }
     }
 
     public class Behaviour : Component

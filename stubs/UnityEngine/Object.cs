@@ -73,20 +73,5 @@ namespace UnityEngine
             copy.Awaken();
             return copy;
         }
-
-        /// <summary>
-        /// A copy of this component for another object, its fields as they are.
-        /// </summary>
-        internal Component Twin(GameObject owner)
-        {
-            Component twin = (Component)MemberwiseClone();
-            twin.gameObject = owner;
-            if (twin is MonoBehaviour behaviour)
-            {
-                behaviour.started = false;
-            }
-            owner.components.Add(twin);
-            return twin;
-        }
     }
 }
