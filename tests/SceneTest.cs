@@ -82,13 +82,17 @@ public abstract class SceneTest
     /// </summary>
     protected static void Hit(string name, string other = null)
     {
-        Program.Touch(true, Find(name), Find(other ?? "Player") ?? Find("Ball"));
-        Engine.Frame();
+        Touch(true, name, other);
     }
 
     protected static void Enter(string name, string other = null)
     {
-        Program.Touch(false, Find(name), Find(other ?? "Player"));
+        Touch(false, name, other);
+    }
+
+    static void Touch(bool collision, string name, string other)
+    {
+        Program.Touch(collision, Find(name), Find(other ?? "Player") ?? Find("Ball"));
         Engine.Frame();
     }
 }
