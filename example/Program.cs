@@ -145,6 +145,11 @@ public static class Program
         return float.Parse(text, CultureInfo.InvariantCulture);
     }
 
+    static string Texture(MeshRenderer look)
+    {
+        return look.material.mainTexture == null ? "none" : look.material.mainTexture.name;
+    }
+
     static void Show(List<GameObject> before)
     {
         Console.WriteLine("  prefs: " + string.Join(", ", PlayerPrefs.Entries.Select(entry => entry.Key + "=" + entry.Value)));
@@ -169,7 +174,12 @@ public static class Program
             MeshRenderer look = player.GetComponent<MeshRenderer>();
             Console.WriteLine("  " + player.name + ": position " + player.transform.position
                 + (body == null ? "" : ", velocity " + body.velocity)
-                + (look == null ? "" : ", texture " + (look.material.mainTexture == null ? "none" : look.material.mainTexture.name) + (look.enabled ? "" : ", unseen")));
+                + (look == null ? "" : ", texture " + Texture(look) + (look.enabled ? "" : ", unseen")));
+        }
+        GameObject shot = GameObject.Find("Shot");
+        if (shot != null)
+        {
+            Console.WriteLine("  Shot: texture " + Texture(shot.GetComponent<MeshRenderer>()));
         }
         Console.WriteLine("  time scale " + Time.timeScale.ToString("F2", CultureInfo.InvariantCulture) + "; shown: "
             + string.Join(", ", Panels.Where(name => GameObject.Find(name) != null)));

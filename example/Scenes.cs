@@ -31,14 +31,7 @@ public static class Scenes
         GameObject player = Place(Make("Player", null, typeof(Rigidbody), typeof(BoxCollider), typeof(MeshRenderer), typeof(Animator), typeof(PlayerMovement), typeof(TexAnimHandler)), -1.1f, 0f, 2f);
         player.tag = "Player";
         player.GetComponent<PlayerMovement>().Life = 2;
-        TexAnimHandler frames = player.GetComponent<TexAnimHandler>();
-        frames.Robot = Blank("Robot", 3);
-        frames.EvilRobot = Blank("EvilRobot", 5);
-        frames.EyeTexures = Blank("EyeTexures", 7);
-        frames.SmileTexures = Blank("SmileTexures", 2);
-        frames.Alein = Blank("Alein", 6);
-        frames.EvilSkull = Blank("EvilSkull", 2);
-        frames.Zombie = Blank("Zombie", 2);
+        TexAnimHandler frames = Frames(player.GetComponent<TexAnimHandler>());
 
         GameObject powerBar = Make("Power Bar", null, typeof(Image));
         for (int i = 1; i <= 6; i++)
@@ -114,11 +107,13 @@ public static class Scenes
     }
 
     /// <summary>
-    /// A shot, as the beam power would fire one (that power's script is not among these).
+    /// A shot, as the beam power would fire one (that power's script is not among these), with the player's frames.
     /// </summary>
     public static GameObject Shot()
     {
-        return Make("Shot", null, typeof(MeshRenderer), typeof(TexAnimHandler));
+        GameObject shot = Make("Shot", null, typeof(MeshRenderer), typeof(TexAnimHandler));
+        Frames(shot.GetComponent<TexAnimHandler>());
+        return shot;
     }
 
     static GameObject RetryPanel()
@@ -153,6 +148,21 @@ public static class Scenes
     {
         go.GetComponent<Button>().onClick.AddListener(handler);
         return go;
+    }
+
+    /// <summary>
+    /// The characters' animation frames, blank textures named by array and index, as the editor would assign them.
+    /// </summary>
+    static TexAnimHandler Frames(TexAnimHandler frames)
+    {
+        frames.Robot = Blank("Robot", 3);
+        frames.EvilRobot = Blank("EvilRobot", 5);
+        frames.EyeTexures = Blank("EyeTexures", 7);
+        frames.SmileTexures = Blank("SmileTexures", 2);
+        frames.Alein = Blank("Alein", 6);
+        frames.EvilSkull = Blank("EvilSkull", 2);
+        frames.Zombie = Blank("Zombie", 2);
+        return frames;
     }
 
     static Texture2D[] Blank(string name, int count)

@@ -360,8 +360,8 @@ public class RunnerTests : SceneTest
         Load(0);
         Get<Button>("Main Menu").enabled = false;
         Click("Change");
-        Assert.True(Get<Animator>("Main Camera").GetBool("SkinsOff"));
-        Assert.True(Get<Animator>("Cube Panel").GetBool("Next"));
+        Assert.Equal(1, Said("animator Main Camera: SkinsOff"));
+        Assert.Equal(1, Said("animator Cube Panel: Next"));
         Assert.True(Shown("Select"));
         Assert.False(Shown("Change"));
         Assert.True(Get<Button>("Main Menu").enabled);
@@ -374,7 +374,7 @@ public class RunnerTests : SceneTest
         PlayerPrefs.SetInt("Diamonds", 499);
         Load(0);
         Click("Change");
-        Assert.True(Get<Animator>("Buble").GetBool("Scale"));
+        Assert.Equal(1, Said("animator Buble: Scale"));
         Assert.Equal(0, PlayerPrefs.GetInt("Skin2"));
         Assert.Equal(499, PlayerPrefs.GetInt("Diamonds"));
         Assert.True(Shown("Change"));
@@ -390,6 +390,8 @@ public class RunnerTests : SceneTest
     {
         Load(0);
         GameObject shot = Scenes.Shot();
+        Engine.Run(1f);
+        Assert.DoesNotContain("exception", Printed.ToString());
         Texture2D look = new Texture2D(1, 1);
         Get<MeshRenderer>("Player").material.mainTexture = look;
         Engine.Frame();
@@ -404,13 +406,13 @@ public class RunnerTests : SceneTest
         Click("Tutorial Guide");
         Assert.Equal("你好，我是方先生", bubble.text);
         Assert.True(Get<Animator>("Tutorial Guide").enabled);
-        Assert.True(Find("Main Menu").transform.FindChild("Tutorial").GetComponent<Animator>().GetBool("On"));
-        Assert.True(Get<Animator>("Main Camera").GetBool("Skins"));
+        Assert.Equal(1, Said("animator Tutorial: On"));
+        Assert.Equal(1, Said("animator Main Camera: Skins"));
         Click("Tutorial Guide");
         Assert.Equal("Enjoy!", bubble.text);
-        Assert.True(Get<Animator>("Main Camera").GetBool("SkinsOff"));
+        Assert.Equal(1, Said("animator Main Camera: SkinsOff"));
         Assert.False(Get<Animator>("Player").enabled);
-        Assert.True(Get<Animator>("Tutorial Guide").GetBool("Off"));
+        Assert.Equal(1, Said("animator Tutorial Guide: Off"));
         Click("Tutorial Guide");
         Assert.Equal("你好，我是方先生", bubble.text);
         Assert.Equal(3, Said("animator Player: Next"));

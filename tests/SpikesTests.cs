@@ -34,12 +34,13 @@ public class SpikesTests : SceneTest
         Engine.Run(0.55f);
         GameObject spike = Find("SpikeDown");
         PolygonCollider2D collider = spike.GetComponent<PolygonCollider2D>();
-        collider.enabled = false;
         float edge = Find("Down").transform.position.y;
         Engine.Run(0.6f);
         float stop = spike.transform.position.y;
         Assert.InRange(stop, edge + 0.01f, edge + 0.1f);
         Assert.False(collider.enabled);
+        Hit("SpikeDown");
+        Assert.True(Shown("Ball"));
         Engine.Run(0.5f);
         Assert.Equal(stop, spike.transform.position.y);
         Assert.True(collider.enabled);

@@ -106,8 +106,9 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Assets from the Resources folder beside the program: NAME.prefab (a component type name a line, and an
-    /// optional "tag TAG" line), NAME.wav (an AudioClip), NAME.mat (a Material). A missing name gives null.
+    /// Assets from the Resources folder beside the program: NAME.prefab (a component type name a line, "NAME off"
+    /// where it starts switched off, and an optional "tag TAG" line), NAME.wav (an AudioClip), NAME.mat (a
+    /// Material). A missing name gives null.
     /// </summary>
     public static class Resources
     {
@@ -147,7 +148,12 @@ namespace UnityEngine
                 }
                 else if (line.Trim().Length > 0)
                 {
-                    template.Attach(ComponentType(line.Trim()));
+                    string[] words = line.Trim().Split(' ');
+                    Behaviour behaviour = template.Attach(ComponentType(words[0])) as Behaviour;
+                    if (behaviour != null && words.Length > 1 && words[1] == "off")
+                    {
+                        behaviour.enabled = false;
+                    }
                 }
             }
             return template;

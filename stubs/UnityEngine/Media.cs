@@ -1,7 +1,6 @@
 // Stand-in for Unity's Camera, renderers, materials, textures, audio and Animator. Nothing is drawn or played:
 // a sound played and an animator trigger set are printed.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
@@ -107,20 +106,9 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        readonly HashSet<string> triggers = new HashSet<string>();
-
         public void SetTrigger(string name)
         {
-            triggers.Add(name);
             Console.WriteLine("animator " + gameObject.name + ": " + name);
-        }
-
-        /// <summary>
-        /// Whether a trigger of that name has been set.
-        /// </summary>
-        public bool GetBool(string name)
-        {
-            return triggers.Contains(name);
         }
     }
 }
