@@ -106,8 +106,8 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Assets from the Resources folder beside the program: NAME.prefab (a component type name a line, "NAME off"
-    /// where it starts switched off, and an optional "tag TAG" line), NAME.wav (an AudioClip), NAME.mat (a
+    /// Assets from the Resources folder beside the program: NAME.prefab (a component type name a line, "TYPE off"
+    /// where that component starts switched off, and an optional "tag TAG" line), NAME.wav (an AudioClip), NAME.mat (a
     /// Material). A missing name gives null.
     /// </summary>
     public static class Resources
