@@ -70,6 +70,7 @@ public class PlayerMovement : MonoBehaviour
 
         if (CFInput.GetButtonDown("Boost") && !boost && GameObject.Find("Power Bar").GetComponent<Image>().fillAmount > 0.4f) {
             boost = true;
+            StopCoroutine("BoostStart");
             // This compares against "EyeClone" without the "(Clone)" suffix that Start checks for,
             // so the power bar is charged for any root not named exactly "EyeClone".
             if (gameObject.transform.root.gameObject.name != "EyeClone") {
@@ -83,7 +84,8 @@ public class PlayerMovement : MonoBehaviour
             // point.
             transform.position = Vector3.Lerp(transform.position, new Vector3(transform.position.x + 5, transform.position.y, transform.position.z), 2 * Time.deltaTime);
             // This starts a new BoostStart coroutine on every frame that boost is set, so boost
-            // clears 0.3 seconds after the first of them; later ones only set it false again.
+            // clears 0.3 seconds after the first of them; later ones only set it false again,
+            // until the next boost stops them.
             StartCoroutine("BoostStart");
         } else {
             // Outside a boost the player eases back toward StartPos, so a boost leaves only a
@@ -225,6 +227,7 @@ public class PlayerMovement : MonoBehaviour
             GetComponent<Rigidbody>().AddForce(Vector3.down * force);
             GameObject.Find("Main Camera").GetComponent<AudioSource>().PlayOneShot(Resources.Load("Fall") as AudioClip);
             Drop = true;
+            Grounded = false;
             DropKill = true;
         }
     }

@@ -49,20 +49,11 @@ public class Tutorial : MonoBehaviour
 			GameObject.Find ("Main Camera").GetComponent<Animator>().SetTrigger ("Skins");
 		}
 
-		//End Dialog
+		//First tip
 		else if (txt.text == "你好，我是方先生")
 		{
-			//Reset triggers
-			GameObject.Find ("Main Camera").GetComponent<Animator>().SetTrigger ("SkinsOff");
-
-			//Disable components
-			GameObject.Find ("Player").GetComponent<Animator>().enabled = false;
-
 			//Set Dialog
-			txt.text = "Enjoy!";
-
-			//Reset tutorial
-			GetComponent<Animator>().SetTrigger ("Off");
+			txt.text = "Jump on Obstacles and Dont fall!";
 		}
 
 		//Jump on Obatacles

@@ -25,7 +25,7 @@ public class portal : MonoBehaviour {
         }
         else if (gameObject.name == "Portal 1")
         {
-            if (col.gameObject.name == "Player")
+            if (col.gameObject.name == "Player" && !pressed)
             {
                 // Once set, this stays true, so the Update lerp keeps running for the life of the
                 // object.

@@ -408,6 +408,13 @@ public class RunnerTests : SceneTest
         Assert.True(Get<Animator>("Tutorial Guide").enabled);
         Assert.Equal(1, Said("animator Tutorial: On"));
         Assert.Equal(1, Said("animator Main Camera: Skins"));
+        foreach (string tip in new[] { "Jump on Obstacles and Dont fall!", "Here you can change player",
+            "See Extras and informations there", "Control gravity boost \n and drop charge with buttons" })
+        {
+            Click("Tutorial Guide");
+            Assert.Equal(tip, bubble.text);
+            Assert.True(Get<Animator>("Player").enabled);
+        }
         Click("Tutorial Guide");
         Assert.Equal("Enjoy!", bubble.text);
         Assert.Equal(1, Said("animator Main Camera: SkinsOff"));
@@ -415,7 +422,7 @@ public class RunnerTests : SceneTest
         Assert.Equal(1, Said("animator Tutorial Guide: Off"));
         Click("Tutorial Guide");
         Assert.Equal("你好，我是方先生", bubble.text);
-        Assert.Equal(3, Said("animator Player: Next"));
+        Assert.Equal(7, Said("animator Player: Next"));
     }
 
     [Fact]
