@@ -149,10 +149,11 @@ namespace UnityEngine
                 else if (line.Trim().Length > 0)
                 {
                     string[] words = line.Trim().Split(' ');
-                    Behaviour behaviour = template.Attach(ComponentType(words[0])) as Behaviour;
-                    if (behaviour != null && words.Length > 1 && words[1] == "off")
+                    Component component = template.Attach(ComponentType(words[0]));
+                    if (words.Length > 1 && words[1] == "off")
                     {
-                        behaviour.enabled = false;
+                        // Behaviours, colliders and renderers each have their own "enabled", as in Unity.
+                        component.GetType().GetProperty("enabled").SetValue(component, false);
                     }
                 }
             }
