@@ -27,15 +27,15 @@ public class Spectrum : MonoBehaviour {
         int blockType = UnityEngine.Random.Range(0, 4);
         if (blockType == 0 || blockType == 1)
         {
-            ((DestroyObjectSec)Instantiate(Resources.Load("MusicCube") as GameObject, new Vector3(27.5f, -2f, 2f), Quaternion.identity).GetComponent<DestroyObjectSec>()).enabled = true;
+            Instantiate(Resources.Load("MusicCube") as GameObject, new Vector3(27.5f, -2f, 2f), Quaternion.identity).GetComponent<DestroyObjectSec>().enabled = true;
         }
         else if (blockType == 2)
         {
-            ((DestroyObjectSec)Instantiate(Resources.Load("MusicCubeTop2") as GameObject, new Vector3(27.5f, -1.25f, 2f), Quaternion.identity).GetComponent<DestroyObjectSec>()).enabled = true;
+            Instantiate(Resources.Load("MusicCubeTop2") as GameObject, new Vector3(27.5f, -1.25f, 2f), Quaternion.identity).GetComponent<DestroyObjectSec>().enabled = true;
         }
         else
         {
-            ((DestroyObjectSec)Instantiate(Resources.Load("MusicCubeTop") as GameObject, new Vector3(27.5f, -1.25f, 2f), Quaternion.identity).GetComponent<DestroyObjectSec>()).enabled = true;
+            Instantiate(Resources.Load("MusicCubeTop") as GameObject, new Vector3(27.5f, -1.25f, 2f), Quaternion.identity).GetComponent<DestroyObjectSec>().enabled = true;
         }
     }
 
@@ -59,11 +59,11 @@ public class Spectrum : MonoBehaviour {
                 // types and spawns nothing.
                 if (blockType == 0 || blockType == 1 || (blockType == 2 && PlayerPrefs.GetInt("PlatformUp") == 0))
                 {
-                    ((DestroyObjectSec)Instantiate(Resources.Load("Piramid3D") as GameObject, new Vector3(transform.position.x + 3f, UnityEngine.Random.Range(0.15f, 0.5f), 2f), Quaternion.Euler(new Vector3(0f, 0f, 180f))).GetComponent<DestroyObjectSec>()).enabled = true;
+                    Instantiate(Resources.Load("Piramid3D") as GameObject, new Vector3(transform.position.x + 3f, UnityEngine.Random.Range(0.15f, 0.5f), 2f), Quaternion.Euler(new Vector3(0f, 0f, 180f))).GetComponent<DestroyObjectSec>().enabled = true;
                 }
                 else if (blockType == 3)
                 {
-                    ((DestroyObjectSec)Instantiate(Resources.Load("Circle3D") as GameObject, new Vector3(transform.position.x + 3f, UnityEngine.Random.Range(1f, 2.5f), 2f), Quaternion.Euler(new Vector3(0f, 335f, 0f))).GetComponent<DestroyObjectSec>()).enabled = true;
+                    Instantiate(Resources.Load("Circle3D") as GameObject, new Vector3(transform.position.x + 3f, UnityEngine.Random.Range(1f, 2.5f), 2f), Quaternion.Euler(new Vector3(0f, 335f, 0f))).GetComponent<DestroyObjectSec>().enabled = true;
                 }
                 else if (blockType == 4 && PlayerPrefs.GetInt("PlatformUp") == 0)
                 {
@@ -73,11 +73,11 @@ public class Spectrum : MonoBehaviour {
                 }
                 else if (blockType == 5)
                 {
-                    ((DestroyObjectSec)Instantiate(Resources.Load("Lazer") as GameObject, new Vector3(transform.position.x + 3f, UnityEngine.Random.Range(0.15f, 0.5f), 2f), Quaternion.Euler(new Vector3(0f, 0f, 180f))).GetComponent<DestroyObjectSec>()).enabled = true;
+                    Instantiate(Resources.Load("Lazer") as GameObject, new Vector3(transform.position.x + 3f, UnityEngine.Random.Range(0.15f, 0.5f), 2f), Quaternion.Euler(new Vector3(0f, 0f, 180f))).GetComponent<DestroyObjectSec>().enabled = true;
                 }
                 else if (blockType == 6 && PlayerPrefs.GetInt("PlatformUp") == 0)
                 {
-                    ((DestroyObjectSec)Instantiate(Resources.Load("PortalX") as GameObject, new Vector3(transform.position.x + 3f, 2.5f, 2f), Quaternion.Euler(new Vector3(0f, 0f, 0f))).GetComponent<DestroyObjectSec>()).enabled = true;
+                    Instantiate(Resources.Load("PortalX") as GameObject, new Vector3(transform.position.x + 3f, 2.5f, 2f), Quaternion.Euler(new Vector3(0f, 0f, 0f))).GetComponent<DestroyObjectSec>().enabled = true;
                 }
                 else if (blockType == 7)
                 {

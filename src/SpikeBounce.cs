@@ -71,6 +71,6 @@ public class SpikeBounce : MonoBehaviour {
     IEnumerator EnableCollider()
     {
         yield return new WaitForSeconds(0.75F);
-        ((Behaviour)base.GetComponent<PolygonCollider2D>()).enabled = true;
+        GetComponent<PolygonCollider2D>().enabled = true;
     }
 }

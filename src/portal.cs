@@ -61,7 +61,7 @@ public class portal : MonoBehaviour {
         GameObject.Find("Main Camera").GetComponent<AudioSource>().PlayOneShot(Resources.Load("Portal") as AudioClip);
         Object.Instantiate(Resources.Load("ExplodeFx") as GameObject, transform.position, transform.rotation);
         yield return new WaitForSeconds(1f);
-        ((BoxCollider)transform.parent.transform.FindChild("Electricity").GetComponent<BoxCollider>()).enabled = false;
+        transform.parent.transform.FindChild("Electricity").GetComponent<BoxCollider>().enabled = false;
     }
        
 }
