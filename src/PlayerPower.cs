@@ -52,13 +52,13 @@ public class PlayerPower : MonoBehaviour
             // on. Otherwise the bar keeps whatever it showed last.
             if (Camera.main.GetComponent<gamemanager>().GameStarted&&Eye)
             {
-                var x = GameObject.FindGameObjectsWithTag("Player");
+                var players = GameObject.FindGameObjectsWithTag("Player");
                 // The number of live objects tagged "Player" is stored as the "Life" pref every
                 // frame, so other scripts see the current count.
-                PlayerPrefs.SetInt("Life", x.Length);
+                PlayerPrefs.SetInt("Life", players.Length);
                 // One segment per Player object: with 3 players, children "1" to "3" are shown and
                 // "4" to "6" are hidden.
-                if (x.Length == 1)
+                if (players.Length == 1)
                 {
                     GameObject.Find("Power Bar").transform.FindChild("1").gameObject.SetActive(true);
                     GameObject.Find("Power Bar").transform.FindChild("2").gameObject.SetActive(false);
@@ -67,7 +67,7 @@ public class PlayerPower : MonoBehaviour
                     GameObject.Find("Power Bar").transform.FindChild("5").gameObject.SetActive(false);
                     GameObject.Find("Power Bar").transform.FindChild("6").gameObject.SetActive(false);
                 }
-                else if (x.Length == 2)
+                else if (players.Length == 2)
                 {
                     GameObject.Find("Power Bar").transform.FindChild("1").gameObject.SetActive(true);
                     GameObject.Find("Power Bar").transform.FindChild("2").gameObject.SetActive(true);
@@ -76,7 +76,7 @@ public class PlayerPower : MonoBehaviour
                     GameObject.Find("Power Bar").transform.FindChild("5").gameObject.SetActive(false);
                     GameObject.Find("Power Bar").transform.FindChild("6").gameObject.SetActive(false);
                 }
-                else if (x.Length == 3)
+                else if (players.Length == 3)
                 {
                     GameObject.Find("Power Bar").transform.FindChild("1").gameObject.SetActive(true);
                     GameObject.Find("Power Bar").transform.FindChild("2").gameObject.SetActive(true);
@@ -85,7 +85,7 @@ public class PlayerPower : MonoBehaviour
                     GameObject.Find("Power Bar").transform.FindChild("5").gameObject.SetActive(false);
                     GameObject.Find("Power Bar").transform.FindChild("6").gameObject.SetActive(false);
                 }
-                else if (x.Length == 4)
+                else if (players.Length == 4)
                 {
                     GameObject.Find("Power Bar").transform.FindChild("1").gameObject.SetActive(true);
                     GameObject.Find("Power Bar").transform.FindChild("2").gameObject.SetActive(true);
@@ -94,7 +94,7 @@ public class PlayerPower : MonoBehaviour
                     GameObject.Find("Power Bar").transform.FindChild("5").gameObject.SetActive(false);
                     GameObject.Find("Power Bar").transform.FindChild("6").gameObject.SetActive(false);
                 }
-                else if (x.Length == 5)
+                else if (players.Length == 5)
                 {
                     GameObject.Find("Power Bar").transform.FindChild("1").gameObject.SetActive(true);
                     GameObject.Find("Power Bar").transform.FindChild("2").gameObject.SetActive(true);
@@ -103,7 +103,7 @@ public class PlayerPower : MonoBehaviour
                     GameObject.Find("Power Bar").transform.FindChild("5").gameObject.SetActive(true);
                     GameObject.Find("Power Bar").transform.FindChild("6").gameObject.SetActive(false);
                 }
-                else if (x.Length == 6)
+                else if (players.Length == 6)
                 {
                     GameObject.Find("Power Bar").transform.FindChild("1").gameObject.SetActive(true);
                     GameObject.Find("Power Bar").transform.FindChild("2").gameObject.SetActive(true);

@@ -8,7 +8,7 @@ using UnityEngine;
 public class SpikeBounce : MonoBehaviour {
 
     public float Speed = 2f;
-    private Rigidbody2D ballRB;
+    private Rigidbody2D spikeRB;
     int position;
     Vector2 dir;
 
@@ -20,29 +20,29 @@ public class SpikeBounce : MonoBehaviour {
     void Start()
     {
 
-        ballRB = gameObject.GetComponent<Rigidbody2D>();
+        spikeRB = gameObject.GetComponent<Rigidbody2D>();
 
         position = UnityEngine.Random.Range(0, 4);
         
         if (position == 0)
         {
             dir = new Vector2(-1, 1).normalized;
-            ballRB.transform.Translate(new Vector2(1.5f, UnityEngine.Random.Range(-0.6f, 0.8f)));
+            spikeRB.transform.Translate(new Vector2(1.5f, UnityEngine.Random.Range(-0.6f, 0.8f)));
         }
         else if (position == 1)
         {
             dir = new Vector2(1, -1).normalized;
-            ballRB.transform.Translate(new Vector2(-1.5f, UnityEngine.Random.Range(1.2f, 2.4f)));
+            spikeRB.transform.Translate(new Vector2(-1.5f, UnityEngine.Random.Range(1.2f, 2.4f)));
         }
         else if (position == 2)
         {
             dir = new Vector2(1, 1).normalized;
-            ballRB.transform.Translate(new Vector2(-1.5f, UnityEngine.Random.Range(-0.6f, 0.8f)));
+            spikeRB.transform.Translate(new Vector2(-1.5f, UnityEngine.Random.Range(-0.6f, 0.8f)));
         }
         else
         {
             dir = new Vector2(-1, -1).normalized;
-            ballRB.transform.Translate(new Vector2(1.5f, UnityEngine.Random.Range(1.2f, 2.4f)));
+            spikeRB.transform.Translate(new Vector2(1.5f, UnityEngine.Random.Range(1.2f, 2.4f)));
         }
            // The direction is normalized, so the starting speed equals Speed in any of the
            // diagonal directions.
